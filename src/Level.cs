@@ -117,7 +117,7 @@ public class Level : MonoBehaviour {
     }
     // Update is called once per frame
     void Update () {
-        if (GameManager.instance.gameState == GameManager.GameState.RUNNING && isDragMove)
+        if (GameManager.instance.gameState == GameState.GAME_RUNNING && isDragMove)
         {
             Vector3 worldBallPos = myBallObj.transform.localPosition;
             // While the ball is below local y 600, the level is shifted up by the ball's height to

@@ -1,0 +1,5 @@
+public enum GameState
+{
+    GAME_READY,
+    GAME_RUNNING
+}
