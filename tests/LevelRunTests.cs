@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,5 +23,99 @@ public class LevelRunTests : SceneTest
         Assert.Equal(-10, body.velocity.y, 3);
         Assert.Equal("(50.0, 0.0, 0.0)|", PrefManager.getSlidePosDataByLevel(1));
         Assert.Equal("0|", PrefManager.getRotatePolygonDataByLevel(1));
+    }
+}
+
+public class LevelArrangementTests : SceneTest
+{
+    [Fact]
+    public void savedArrangementComesBackForItsLevelOnly()
+    {
+        LevelScene scene = LevelScene.build(2);
+        EngineHost.Step(0.02f);
+        scene.slideBody.transform.localPosition = new Vector3(-120, 0, 0);
+        scene.polygon.transform.eulerAngles = new Vector3(0, 0, 180);
+        scene.level.saveLevelData();
+
+        EngineHost.Reset();
+        LevelScene next = LevelScene.build(2);
+        EngineHost.Step(0.02f);
+        Assert.Equal(new Vector3(-120, 0, 0), next.slideBody.transform.localPosition);
+        Assert.Equal(180, next.polygon.transform.eulerAngles.z);
+
+        EngineHost.Reset();
+        LevelScene other = LevelScene.build(3);
+        other.slideBody.transform.localPosition = new Vector3(40, 0, 0);
+        EngineHost.Step(0.02f);
+        Assert.Equal(new Vector3(40, 0, 0), other.slideBody.transform.localPosition);
+        Assert.Equal(0, other.polygon.transform.eulerAngles.z);
+    }
+
+    [Fact]
+    public void hintPiecesLoseTheirPhysicsAndShowOnTheCallBack()
+    {
+        LevelScene scene = LevelScene.build(1);
+        EngineHost.Step(0.02f);
+        Assert.False(scene.tip.activeSelf);
+        Assert.Null(scene.tip.GetComponent<Rigidbody2D>());
+        Assert.Null(scene.tip.GetComponent<Collider2D>());
+
+        scene.level.showTipsCallBack();
+        Assert.True(scene.tip.activeSelf);
+    }
+}
+
+public class LevelScrollTests : SceneTest
+{
+    LevelScene scene;
+    MoveLevelPanel panel;
+
+    public LevelScrollTests()
+    {
+        scene = LevelScene.build(1);
+        panel = new GameObject("Panel").AddComponent<MoveLevelPanel>();
+        EngineHost.Step(0.02f);
+    }
+
+    float drag(float fromY, float toY)
+    {
+        panel.OnBeginDrag(new PointerEventData { position = new Vector2(0, fromY) });
+        panel.OnDrag(new PointerEventData { position = new Vector2(0, toY) });
+        panel.OnEndDrag(new PointerEventData { position = new Vector2(0, toY) });
+        return scene.level.transform.localPosition.y;
+    }
+
+    [Fact]
+    public void dragMovesTheLevelWithinItsBounds()
+    {
+        Assert.Equal(300, drag(100, 400));
+        Assert.Equal(1000, drag(0, 2000));
+        Assert.Equal(0, drag(2000, 0));
+    }
+
+    [Fact]
+    public void dragIsIgnoredWithoutALevelOrDragMove()
+    {
+        scene.level.isDragMove = false;
+        Assert.Equal(0, drag(100, 400));
+
+        GameManager.instance.level = null;
+        Assert.Null(Record.Exception(() => drag(100, 400)));
+    }
+
+    [Fact]
+    public void runningLevelFollowsABallBelow600()
+    {
+        scene.ball.transform.localPosition = new Vector3(0, -400, 0);
+        EngineHost.Step(0.02f);
+        Assert.Equal(0, scene.level.transform.localPosition.y);
+
+        scene.pipeIn.onClick();
+        EngineHost.Step(0.02f);
+        Assert.Equal(400, scene.level.transform.localPosition.y);
+
+        scene.ball.transform.localPosition = new Vector3(0, 700, 0);
+        EngineHost.Step(0.02f);
+        Assert.Equal(400, scene.level.transform.localPosition.y);
     }
 }
