@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -77,30 +76,28 @@ public class LevelScrollTests : SceneTest
         EngineHost.Step(0.02f);
     }
 
-    float drag(float fromY, float toY)
+    float dragLevel(float fromY, float toY)
     {
-        panel.OnBeginDrag(new PointerEventData { position = new Vector2(0, fromY) });
-        panel.OnDrag(new PointerEventData { position = new Vector2(0, toY) });
-        panel.OnEndDrag(new PointerEventData { position = new Vector2(0, toY) });
+        drag(panel, new Vector2(0, fromY), new Vector2(0, toY));
         return scene.level.transform.localPosition.y;
     }
 
     [Fact]
     public void dragMovesTheLevelWithinItsBounds()
     {
-        Assert.Equal(300, drag(100, 400));
-        Assert.Equal(1000, drag(0, 2000));
-        Assert.Equal(0, drag(2000, 0));
+        Assert.Equal(300, dragLevel(100, 400));
+        Assert.Equal(1000, dragLevel(0, 2000));
+        Assert.Equal(0, dragLevel(2000, 0));
     }
 
     [Fact]
     public void dragIsIgnoredWithoutALevelOrDragMove()
     {
         scene.level.isDragMove = false;
-        Assert.Equal(0, drag(100, 400));
+        Assert.Equal(0, dragLevel(100, 400));
 
         GameManager.instance.level = null;
-        Assert.Null(Record.Exception(() => drag(100, 400)));
+        Assert.Null(Record.Exception(() => dragLevel(100, 400)));
     }
 
     [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class PieceTests : SceneTest
@@ -21,9 +20,7 @@ public class PieceTests : SceneTest
 
     Vector3 dragSlide(float fromX, float toX, float toY)
     {
-        scene.slide.OnBeginDrag(new PointerEventData { position = new Vector2(fromX, 0) });
-        scene.slide.OnDrag(new PointerEventData { position = new Vector2(toX, toY) });
-        scene.slide.OnEndDrag(new PointerEventData { position = new Vector2(toX, toY) });
+        drag(scene.slide, new Vector2(fromX, 0), new Vector2(toX, toY));
         return scene.slideBody.transform.localPosition;
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +20,14 @@ public abstract class SceneTest : IDisposable
         PlayerPrefs.DeleteAll();
         GameManager.instance = new GameManager();
         Console.SetOut(log);
+    }
+
+    // Drags as the event system would: begins at from, moves to to and ends there.
+    protected static void drag<T>(T handler, Vector2 from, Vector2 to) where T : IBeginDragHandler, IDragHandler, IEndDragHandler
+    {
+        handler.OnBeginDrag(new PointerEventData { position = from });
+        handler.OnDrag(new PointerEventData { position = to });
+        handler.OnEndDrag(new PointerEventData { position = to });
     }
 
     public void Dispose()
