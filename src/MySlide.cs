@@ -45,7 +45,7 @@ public class MySlide : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
         float tScaleX = slideBody.GetComponent<RectTransform>().localScale.x;
         float tScaleY = slideBody.GetComponent<RectTransform>().localScale.y;
         //移动边界大小
-        if (Mathf.Abs(slideBody.GetComponent<RectTransform>().localEulerAngles.z) == 90)
+        if (Mathf.Abs(slideBody.GetComponent<RectTransform>().localEulerAngles.z) % 180 == 90)
         {
             //目标宽度与高度对调
             bodyHR = (tScaleX * slideBody.GetComponent<RectTransform>().sizeDelta.x) / 2;

@@ -45,6 +45,16 @@ public class PieceTests : SceneTest
     }
 
     [Fact]
+    public void slideBodyTurnedAQuarterSwapsItsWidthAndHeight()
+    {
+        // 200 x 100 body turned -90 (reads 270) is 100 wide, so x may reach 150
+        scene.slideBody.GetComponent<RectTransform>().sizeDelta = new Vector2(200, 100);
+        scene.slideBody.transform.localEulerAngles = new Vector3(0, 0, -90);
+        run();
+        Assert.Equal(new Vector3(140, 0, 0), dragSlide(0, 140, 0));
+    }
+
+    [Fact]
     public void slideAndPolygonStayUntilTheRunStarts()
     {
         EngineHost.Step(0.02f);
