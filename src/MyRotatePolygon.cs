@@ -4,6 +4,7 @@ using DG.Tweening;
 
 public class MyRotatePolygon : MonoBehaviour {
     float rotation;
+    Tweener rotateTween;
     // Use this for initialization
     void Awake()
     {
@@ -29,7 +30,9 @@ public class MyRotatePolygon : MonoBehaviour {
         if (GameManager.instance.gameState != GameState.GAME_RUNNING)
             return;
 
-        rotation = GetComponent<RectTransform>().eulerAngles.z;
+        // A turn still playing counts from where it ends, so each tap lands on a quarter step.
+        if (rotateTween == null || !rotateTween.IsActive())
+            rotation = GetComponent<RectTransform>().eulerAngles.z;
         //后退90度
         rotation -= 90;
         //若小于等于-360则加360
@@ -37,6 +40,6 @@ public class MyRotatePolygon : MonoBehaviour {
         {
             rotation += 360;
         }
-        transform.DORotate(new Vector3(0,0,rotation),0.3f);
+        rotateTween = transform.DORotate(new Vector3(0,0,rotation),0.3f);
     }
 }

@@ -56,6 +56,12 @@ namespace DG.Tweening
             return this;
         }
 
+        // Not yet finished, nor killed (for a tween playing by itself).
+        public bool IsActive()
+        {
+            return DOTween.playing.Contains(this);
+        }
+
         // Plays deltaTime on; true once finished, with deltaTime left holding the time not used.
         internal virtual bool advance(ref float deltaTime)
         {

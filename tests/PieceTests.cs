@@ -76,6 +76,12 @@ public class PieceTests : SceneTest
         scene.polygon.rotatePolygon();
         EngineHost.Step(0.3f);
         Assert.Equal(180, scene.polygon.transform.eulerAngles.z, 3);
+        // a second tap during a turn goes on from where that turn ends
+        scene.polygon.rotatePolygon();
+        EngineHost.Step(0.15f);
+        scene.polygon.rotatePolygon();
+        EngineHost.Step(0.3f);
+        Assert.Equal(0, scene.polygon.transform.eulerAngles.z, 3);
     }
 
     [Fact]
