@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using DG.Tweening;
 using UnityEngine;
 
@@ -56,7 +57,7 @@ public class Level : MonoBehaviour {
             // one extra empty entry that is never read.
             for (int i = 0; i < allSlides.Length; i++)
             {
-                // Each entry is Vector3.ToString output such as "(1.0, 2.0, 0.0)".
+                // Each entry is Vector3.ToString("R") output such as "(1.5, 2, 0)", exact to the float.
                 Vector3 item = ParseV3Str(savedDataStrArr[i]);
                 allSlides[i].GetComponent<MySlide>().setSlidePos(item);
             }
@@ -90,7 +91,7 @@ public class Level : MonoBehaviour {
         {
             // Each entry ends with "|", so three slides give "(a)|(b)|(c)|" and Split yields four
             // strings, the last empty.
-            dataStr += allSlides[i].GetComponent<MySlide>().getSlidePos().ToString() + "|";
+            dataStr += allSlides[i].GetComponent<MySlide>().getSlidePos().ToString("R") + "|";
         }
         PrefManager.saveSlidePosData(levelIndex, dataStr);
         D.d("slideDataStr==" + dataStr);
@@ -110,10 +111,10 @@ public class Level : MonoBehaviour {
     Vector3 ParseV3Str(string str)
     {
         // Strips the parentheses from "(1.0, 2.0, 0.0)" and splits on commas; float.Parse accepts
-        // the leading spaces.
+        // the leading spaces and reads the invariant format that Vector3.ToString writes.
         str = str.Replace("(", string.Empty).Replace(")", string.Empty);
         string[] arr = str.Split(',');
-        return new Vector3(float.Parse(arr[0]), float.Parse(arr[1]), float.Parse(arr[2]));
+        return new Vector3(float.Parse(arr[0], CultureInfo.InvariantCulture), float.Parse(arr[1], CultureInfo.InvariantCulture), float.Parse(arr[2], CultureInfo.InvariantCulture));
     }
     // Update is called once per frame
     void Update () {

@@ -326,7 +326,12 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
+            return ToString("F1");
+        }
+
+        public string ToString(string format)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x.ToString(format, CultureInfo.InvariantCulture), y.ToString(format, CultureInfo.InvariantCulture), z.ToString(format, CultureInfo.InvariantCulture));
         }
     }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -20,7 +21,7 @@ public class LevelRunTests : SceneTest
         Assert.Equal(RigidbodyType2D.Dynamic, body.bodyType);
         // speed (0, -500) acts as a force over one 0.02 s physics step
         Assert.Equal(-10, body.velocity.y, 3);
-        Assert.Equal("(50.0, 0.0, 0.0)|", PrefManager.getSlidePosDataByLevel(1));
+        Assert.Equal("(50, 0, 0)|", PrefManager.getSlidePosDataByLevel(1));
         Assert.Equal("0|", PrefManager.getRotatePolygonDataByLevel(1));
     }
 }
@@ -38,7 +39,11 @@ public class LevelArrangementTests : SceneTest
 
         EngineHost.Reset();
         LevelScene next = LevelScene.build(2);
+        // a device whose locale writes decimals with a comma reads the same arrangement
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         EngineHost.Step(0.02f);
+        CultureInfo.CurrentCulture = culture;
         Assert.Equal(new Vector3(-120, 0, 0), next.slideBody.transform.localPosition);
         Assert.Equal(180, next.polygon.transform.eulerAngles.z);
 
