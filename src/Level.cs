@@ -69,12 +69,12 @@ public class Level : MonoBehaviour {
         D.d(savedDataStr);
         if (savedDataStr != string.Empty)
         {
-            GameObject[] allSlides = PrefManager.FindObjectsWithMyTag("RotatePolygon");
+            GameObject[] allPolygons = PrefManager.FindObjectsWithMyTag("RotatePolygon");
             string[] savedDataStrArr = savedDataStr.Split('|');
-            for (int i = 0; i < allSlides.Length; i++)
+            for (int i = 0; i < allPolygons.Length; i++)
             {
                 // Only the z angle is stored and restored; x and y are always set to 0.
-                allSlides[i].GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, float.Parse(savedDataStrArr[i]));
+                allPolygons[i].GetComponent<RectTransform>().eulerAngles = new Vector3(0, 0, float.Parse(savedDataStrArr[i]));
             }
         }
     }
@@ -98,13 +98,13 @@ public class Level : MonoBehaviour {
     }
     public void saveRotatePolygonData()
     {
-        GameObject[] allSlides = PrefManager.FindObjectsWithMyTag("RotatePolygon");
+        GameObject[] allPolygons = PrefManager.FindObjectsWithMyTag("RotatePolygon");
         string dataStr = string.Empty;
-        for (int i = 0; i < allSlides.Length; i++)
+        for (int i = 0; i < allPolygons.Length; i++)
         {
             // Angles are written with the current culture's float format and read back with
             // float.Parse.
-            dataStr += allSlides[i].GetComponent<RectTransform>().eulerAngles.z + "|";
+            dataStr += allPolygons[i].GetComponent<RectTransform>().eulerAngles.z + "|";
         }
         PrefManager.saveRotatePolygonData(levelIndex, dataStr);
     }
@@ -120,10 +120,10 @@ public class Level : MonoBehaviour {
     void Update () {
         if (GameManager.instance.gameState == GameState.GAME_RUNNING && isDragMove)
         {
-            Vector3 worldBallPos = myBallObj.transform.localPosition;
+            Vector3 ballPos = myBallObj.transform.localPosition;
             // While the ball is below local y 600, the level is shifted up by the ball's height to
             // follow it, then clamped by setPos.
-            if (worldBallPos.y < 600)
+            if (ballPos.y < 600)
             {
                 setPos(new Vector3(0, -myBallObj.transform.localPosition.y, 0));
             }

@@ -28,17 +28,17 @@ public class MoreBalls : MonoBehaviour {
         // Ten balls spread evenly over a full circle, 36 degrees apart; i = 0 moves along +x.
         for (int i = 0; i < 10; i++)
         {
-            GameObject lcGoblinObj = GameObject.Instantiate(ballFab, transform.parent);
-            lcGoblinObj.transform.parent = transform.parent;
+            GameObject ballObj = GameObject.Instantiate(ballFab, transform.parent);
+            ballObj.transform.parent = transform.parent;
             // The parent's scale is overridden so clones end up at 0.4 of unit size whatever the
             // prefab scale is.
-            lcGoblinObj.transform.localScale = Vector3.one;
-            lcGoblinObj.transform.localPosition = transform.localPosition;
-            lcGoblinObj.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
+            ballObj.transform.localScale = Vector3.one;
+            ballObj.transform.localPosition = transform.localPosition;
+            ballObj.transform.localScale = new Vector3(0.4f, 0.4f, 0.4f);
             // Each clone gets speed 30000 along its angle before startAction is called.
             float speedValue = 30f * 1000;
-            lcGoblinObj.GetComponent<MyBall>().speed = new Vector2(Mathf.Cos(2 * Mathf.PI * i / 10) * speedValue, Mathf.Sin(2 * Mathf.PI * i / 10) * speedValue);
-            lcGoblinObj.GetComponent<MyBall>().startAction();
+            ballObj.GetComponent<MyBall>().speed = new Vector2(Mathf.Cos(2 * Mathf.PI * i / 10) * speedValue, Mathf.Sin(2 * Mathf.PI * i / 10) * speedValue);
+            ballObj.GetComponent<MyBall>().startAction();
         }
     }
 }
