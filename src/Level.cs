@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using DG.Tweening;
 using UnityEngine;
 
 public class Level : MonoBehaviour {
@@ -33,7 +32,6 @@ public class Level : MonoBehaviour {
         }
         initSlideObjs();
         initRotatePolygonObjs();
-        Sequence tweenSeq = DOTween.Sequence();
     }
     void destroyAll<T>(T[] objs) where T: Component
     {
