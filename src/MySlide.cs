@@ -92,16 +92,16 @@ public class MySlide : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
         return true;
     }
 
-    void setSlideBodyPos(Vector3 pos1)
+    void setSlideBodyPos(Vector3 pointerPos)
     {
         if (GameManager.instance.gameState != GameState.GAME_RUNNING)
             return;
         // The body moves by the pointer's change since the last event, not to the pointer. That
         // change is in screen pixels and is added straight to the world position.
-        Vector3 pos = pos1 - startPos;
+        Vector3 offset = pointerPos - startPos;
         //更新位置
-        startPos = pos1;
-        Vector3 tempPos = slideBody.transform.position + pos;
+        startPos = pointerPos;
+        Vector3 tempPos = slideBody.transform.position + offset;
         Vector3 oldPos = slideBody.transform.position;
 
         Vector3 next = oldPos;
