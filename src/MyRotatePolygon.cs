@@ -31,7 +31,7 @@ public class MyRotatePolygon : MonoBehaviour {
             return;
 
         // A turn still playing counts from where it ends, so each tap lands on a quarter step.
-        if (rotateTween == null || !rotateTween.IsActive())
+        if (!rotateTween.IsActive())
             rotation = GetComponent<RectTransform>().eulerAngles.z;
         //后退90度
         rotation -= 90;

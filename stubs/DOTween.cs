@@ -56,12 +56,6 @@ namespace DG.Tweening
             return this;
         }
 
-        // Not yet finished, nor killed (for a tween playing by itself).
-        public bool IsActive()
-        {
-            return DOTween.playing.Contains(this);
-        }
-
         // Plays deltaTime on; true once finished, with deltaTime left holding the time not used.
         internal virtual bool advance(ref float deltaTime)
         {
@@ -143,6 +137,15 @@ namespace DG.Tweening
             {
                 child.restart();
             }
+        }
+    }
+
+    public static class TweenExtensions
+    {
+        // Not null, not yet finished, nor killed (for a tween playing by itself).
+        public static bool IsActive(this Tween tween)
+        {
+            return tween != null && DOTween.playing.Contains(tween);
         }
     }
 
